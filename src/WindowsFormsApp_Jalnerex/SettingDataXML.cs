@@ -200,7 +200,7 @@ namespace WindowsFormsApp_Jalnerex
 
             foreach (XElement el in elements)
             {
-                data = el.FirstNode.ToString();
+                data = el.Value;
                 break;
             }
             return data;
