@@ -323,7 +323,7 @@ namespace MilaTra {
             int count = 0;
             string res = "";
 
-            if (serialPort.BytesToRead == 0) {
+            if (serialPort.BytesToRead != 0) {
                 res = serialPort.ReadExisting();
                 ClearSerialPortBuffer();
             }
@@ -345,7 +345,7 @@ namespace MilaTra {
             int count = 0;
             string res = "";
 
-            if (serialPort.BytesToRead == 0) {
+            if (serialPort.BytesToRead != 0) {
                 res = serialPort.ReadExisting();
                 ClearSerialPortBuffer();
             }

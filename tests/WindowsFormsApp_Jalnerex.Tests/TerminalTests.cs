@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,12 +18,6 @@ namespace WindowsFormsApp_Jalnerex.Tests
             Click(mainForm, "button_terminal");
             Click(mainForm, "button_openTerminal");
             return Field<terminal>(mainForm, "terminalForm");
-        }
-
-        static void Type(terminal terminalForm, Keys key, bool shift = false)
-        {
-            var handler = typeof(terminal).GetMethod("mainTextWindow_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-            handler.Invoke(terminalForm, new object[] { terminalForm.mainTextWindow, new KeyEventArgs(shift ? key | Keys.Shift : key) });
         }
 
         static void ClickMenu(terminal terminalForm, string name)

@@ -63,6 +63,12 @@ namespace WindowsFormsApp_Jalnerex.Tests
             Application.DoEvents();
         }
 
+        protected static void Type(terminal terminalForm, Keys key, bool shift = false)
+        {
+            var handler = typeof(terminal).GetMethod("mainTextWindow_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            handler.Invoke(terminalForm, new object[] { terminalForm.mainTextWindow, new KeyEventArgs(shift ? key | Keys.Shift : key) });
+        }
+
         protected static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
             var watch = Stopwatch.StartNew();
