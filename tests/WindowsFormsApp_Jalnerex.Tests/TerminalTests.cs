@@ -57,6 +57,25 @@ namespace WindowsFormsApp_Jalnerex.Tests
         }
 
         [Fact]
+        public void TheDisplayStopsAtItsMaximumLengthWithANote()
+        {
+            StartBoard();
+            var terminalForm = OpenTerminal();
+            terminalForm.mainTextWindow.MaxLength = 170;
+            Type(terminalForm, Keys.A);
+            Type(terminalForm, Keys.B);
+            Type(terminalForm, Keys.C);
+            Type(terminalForm, Keys.D);
+            Assert.True(WaitFor(() => terminalForm.mainTextWindow.Text.Contains("最大表示文字数に達したため")));
+            Type(terminalForm, Keys.E);
+
+            Assert.False(WaitFor(() => terminalForm.mainTextWindow.Text.Contains("e"), 1000));
+            ClickMenu(terminalForm, "toolStripMenuItem_deleteAllbuffer");
+            Type(terminalForm, Keys.F);
+            Assert.True(WaitFor(() => terminalForm.mainTextWindow.Text == "f"));
+        }
+
+        [Fact]
         public void PastedLinesReachTheBoardInOrderWaitLineApart()
         {
             StartBoard();
