@@ -1,8 +1,9 @@
 #!/usr/bin/env python3
 # Stand-in for the robot's controller board, on the far end of a pseudo-terminal.
-# Usage: board.py LINK IMAGE
+# Usage: board.py LINK IMAGE [SPLIT]
 #   LINK  path where the serial end of the pseudo-terminal is linked (e.g. COM1)
 #   IMAGE file that receives the firmware pages written through the boot loader
+#   SPLIT seconds between the two pieces ("wait", "Command") of the answer to 0x55, as on a slow line
 # After power-on (its start) it is in its boot loader: 0x55 answers "waitCommand", 0xa7 "update",
 # 0x77 "startUpdate" and then reads one page (3 x 0x200 bytes) and answers "done\n"; 0xee writes
 # the pages received since "update" to IMAGE, answers "endUpdate" and starts the shell.
@@ -13,12 +14,13 @@ import os
 import pty
 import signal
 import sys
+import time
 import tty
 
 PAGE_SIZE = 3 * 0x200
 
 
-def main(link, image):
+def main(link, image, split=0.0):
     master, slave = pty.openpty()
     tty.setraw(slave)
     if os.path.lexists(link):
@@ -40,7 +42,12 @@ def main(link, image):
                     continue
                 if mode == "boot":
                     if c == 0x55:
-                        out += b"waitCommand"
+                        out += b"wait"
+                        if split:
+                            os.write(master, out)
+                            out = b""
+                            time.sleep(split)
+                        out += b"Command"
                     elif c == 0xA7:
                         pages = []
                         out += b"update"
@@ -77,4 +84,4 @@ def main(link, image):
 
 
 if __name__ == "__main__":
-    main(sys.argv[1], sys.argv[2])
+    main(sys.argv[1], sys.argv[2], *map(float, sys.argv[3:]))

@@ -335,7 +335,7 @@ namespace MilaTra {
                     if (count++ > trialOut) return false; // dead lock countermeasure.
                 }
 
-                res = serialPort.ReadExisting();
+                res += serialPort.ReadExisting();
             }
 
             return true;
@@ -357,7 +357,7 @@ namespace MilaTra {
                     if (count++ > trialOut) return false; // dead lock countermeasure.
                 }
 
-                res = serialPort.ReadExisting();
+                res += serialPort.ReadExisting();
             }
 
             return true;
@@ -368,7 +368,7 @@ namespace MilaTra {
 
             for (int i = 0; i < intelHexWriteBuffer.pages; i++) {
                 // start page util sending
-                SendProtocol(0x77, "startUpdate");
+                if (!SendProtocol(0x77, "startUpdate")) return false;
 
                 int index = i * elementsSize;
 
@@ -421,9 +421,10 @@ namespace MilaTra {
                     throw new TimeoutException("[TimeoutException] timeout has orrured.");
                 }
 
-                SendProtocol(0xa7, "update");
-                SendWriteBuffer();
-                SendProtocol(0xee, "endUpdate");
+                if (!SendProtocol(0xa7, "update") || !SendWriteBuffer() || !SendProtocol(0xee, "endUpdate")) {
+                    isError = true;
+                    throw new TimeoutException("[TimeoutException] timeout has orrured.");
+                }
                 Thread.Sleep(500); //[ms]
             }
             catch (Exception e) {

@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using System.Linq;
+using System.Windows.Forms;
 
 namespace WindowsFormsApp_Jalnerex
 {
@@ -171,24 +172,32 @@ namespace WindowsFormsApp_Jalnerex
             }
             catch(UnauthorizedAccessException)
             {
-                if (readOnlyOneTimeMessage)
-                    readOnlyOneTimeMessage = false;
-                SetInitialData();
+                ShowSaveErrorMessage();
             }
             catch(FileNotFoundException)
             {
-                SetInitialData();
+                ShowSaveErrorMessage();
             }
             catch (PathTooLongException)
             {
-                SetInitialData();
+                ShowSaveErrorMessage();
             }
             catch(IOException)
             {
-                SetInitialData();
+                ShowSaveErrorMessage();
             }
         }
         private bool readOnlyOneTimeMessage = true;
+
+        // 設定ファイルに書き込めないことを一度だけ通知する（設定データはそのまま保持）
+        private void ShowSaveErrorMessage()
+        {
+            if (readOnlyOneTimeMessage)
+            {
+                readOnlyOneTimeMessage = false;
+                MessageBox.Show("設定ファイル(" + filePath + ")に書き込めないため、設定を保存できません。");
+            }
+        }
 
         // IN: 各XML設定項目のタグを表す文字列
         private string PicupXMLdata(string query)

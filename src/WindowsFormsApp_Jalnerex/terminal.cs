@@ -371,9 +371,10 @@ namespace WindowsFormsApp_Jalnerex
                 else
                 {
                     ignoreNextSPcode = false;
-                    str += ((char)c).ToString();
+                    str = RemoveMoji(str, ref rmvMoji) + ((char)c).ToString();
                 }
             }
+            str = RemoveMoji(str, ref rmvMoji);
 
             if (rmvMoji < 0)
             {
@@ -384,6 +385,14 @@ namespace WindowsFormsApp_Jalnerex
 
             SendMessage(mainWindowHandle, EM_SETSEL, length - rmvMoji, length);
             SendMessage(mainWindowHandle, EM_REPLACESEL, 1, str);
+        }
+
+        // 同じ受信分で先に届いた文字から、削除文字数分を取り除く（残りは表示済みの文字から削除）
+        private string RemoveMoji(string str, ref int rmvMoji)
+        {
+            int count = Math.Min(Math.Max(rmvMoji, 0), str.Length);
+            rmvMoji -= count;
+            return str.Substring(0, str.Length - count);
         }
 
         private void timer_Tick(object sender, EventArgs e)
@@ -499,8 +508,11 @@ namespace WindowsFormsApp_Jalnerex
 
         private void ContextMenu_deleteAllbuffer()
         {
-            serialPort.DiscardInBuffer();
-            serialPort.DiscardOutBuffer();
+            if (IsSerialPortOpen())
+            {
+                serialPort.DiscardInBuffer();
+                serialPort.DiscardOutBuffer();
+            }
 
             mainTextWindow.Text = "";
 

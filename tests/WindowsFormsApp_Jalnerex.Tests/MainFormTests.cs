@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -46,6 +49,32 @@ namespace WindowsFormsApp_Jalnerex.Tests
             Assert.Equal(Color.Black, next.ForeColor);
             Assert.Equal(new[] { "COM7", "hardware", "120", "robot.hex" },
                 new[] { next.xml.COMport, next.xml.resetTrigger, next.xml.waitLine, next.xml.fwFilePath });
+        }
+
+        [Fact]
+        public void AFileThatCannotBeWrittenIsToldOnceAndTheChosenSettingsStay()
+        {
+            var mainForm = ShowMainForm();
+            Directory.CreateDirectory("settingData.xml");
+            var messages = new List<string>();
+            var closer = new Timer { Interval = 100 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    messages.Add(Field<string>(form, "msgbox_text"));
+                    form.Close();
+                }
+            };
+            closer.Start();
+            Click(mainForm, "button_setting");
+            Field<ComboBox>(mainForm, "comboBox_themeColor").SelectedItem = "white";
+            Field<TextBox>(mainForm, "textBox_fwFilePath").Text = "robot.hex";
+            closer.Stop();
+
+            Assert.Single(messages);
+            Assert.Equal(Color.White, mainForm.BackColor);
+            Assert.Equal("robot.hex", mainForm.xml.fwFilePath);
         }
 
         [Theory]

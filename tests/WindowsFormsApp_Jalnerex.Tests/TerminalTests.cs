@@ -37,6 +37,13 @@ namespace WindowsFormsApp_Jalnerex.Tests
             Assert.True(WaitFor(() => terminalForm.mainTextWindow.Text == "aB71"));
             Type(terminalForm, Keys.Back);
             Assert.True(WaitFor(() => terminalForm.mainTextWindow.Text == "aB7"), terminalForm.mainTextWindow.Text);
+
+            // the echoes of a key, the backspace after it and the next key come in one read
+            Type(terminalForm, Keys.X);
+            Type(terminalForm, Keys.Back);
+            System.Threading.Thread.Sleep(300);
+            Type(terminalForm, Keys.C);
+            Assert.True(WaitFor(() => terminalForm.mainTextWindow.Text == "aB7c"), terminalForm.mainTextWindow.Text);
         }
 
         [Fact]
@@ -135,6 +142,7 @@ namespace WindowsFormsApp_Jalnerex.Tests
         {
             var terminalForm = OpenTerminal();
             Assert.True(WaitFor(() => terminalForm.Text.EndsWith("未接続です")));
+            ClickMenu(terminalForm, "toolStripMenuItem_deleteAllbuffer");
 
             StartBoard();
             Assert.True(WaitFor(() => terminalForm.Text.EndsWith("接続しました")));

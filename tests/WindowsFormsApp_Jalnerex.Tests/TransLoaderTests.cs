@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using MilaTra;
 using Xunit;
@@ -93,7 +94,8 @@ namespace WindowsFormsApp_Jalnerex.Tests
         [Fact]
         public void TheHardwareResetWritesToABoardInItsBootLoader()
         {
-            StartBoard();
+            // the board's first answer comes in two pieces
+            StartBoard("0.1");
             var lines = HexLines(350);
             var transLoader = new TransLoader { COMport = "COM1", filePath = WriteHex(lines), resetTrigger = TransLoader.ResetTrigger.hardware };
             transLoader.OpenHexFile();
@@ -126,15 +128,27 @@ namespace WindowsFormsApp_Jalnerex.Tests
             Assert.Equal(message, Assert.ThrowsAny<Exception>(() => transLoader.OpenHexFile()).Message);
         }
 
-        [Fact]
-        public void ABoardThatDoesNotAnswerGivesATimeout()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ABoardThatDoesNotAnswerGivesATimeout(bool duringTheTransfer)
         {
             StartBoard();
-            Process.Start("kill", "-STOP " + board.Id).WaitForExit();
-            var transLoader = new TransLoader { COMport = "COM1", filePath = WriteHex(HexLines(400)), resetTrigger = TransLoader.ResetTrigger.hardware };
+            var transLoader = new TransLoader { COMport = "COM1", filePath = WriteHex(HexLines(duringTheTransfer ? 4000 : 400)), resetTrigger = TransLoader.ResetTrigger.hardware };
             transLoader.OpenHexFile();
+            var transLoad = new Task(transLoader.TransLoad);
+            if (duringTheTransfer)
+            {
+                transLoad.Start();
+                Assert.True(WaitFor(() => transLoader.currentProgress > 0));
+            }
+            Process.Start("kill", "-STOP " + board.Id).WaitForExit();
+            if (!duringTheTransfer)
+            {
+                transLoad.Start();
+            }
 
-            Assert.Throws<TimeoutException>(() => transLoader.TransLoad());
+            Assert.Throws<TimeoutException>(() => transLoad.GetAwaiter().GetResult());
             Assert.True(transLoader.isError);
         }
     }

@@ -25,14 +25,14 @@ namespace WindowsFormsApp_Jalnerex.Tests
             Environment.CurrentDirectory = folder;
         }
 
-        protected void StartBoard()
+        protected void StartBoard(string split = "")
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             }
-            var info = new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "board.py") + " COM1 firmware.img");
+            var info = new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "board.py") + " COM1 firmware.img " + split);
             info.UseShellExecute = false;
             info.WorkingDirectory = folder;
             board = Process.Start(info);
