@@ -60,7 +60,7 @@ namespace WindowsFormsApp_Jalnerex.Tests
             var closer = new Timer { Interval = 100 };
             closer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(open => open.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     messages.Add(Field<string>(form, "msgbox_text"));
                     form.Close();
