@@ -170,11 +170,9 @@ namespace MilaTra {
 
             int count = 0;
             string oneLine;
-            int max;
             while ((oneLine = sr.ReadLine()) != null) {
                 count++;
-                max = oneLine.Length;
-                if (max > 43) throw new FormatException("[max record length limit] too long file.");
+                if (oneLine.Length > 43) throw new FormatException("[max record length limit] too long file.");
             }
 
             if (count < 350) throw new FormatException("[minimam size limit] too short file.");
@@ -374,8 +372,8 @@ namespace MilaTra {
 
                 // data send.
                 for (int j = 0; j < elementsSize; j++) {
-                    currentProgress = (long)(j + index);
-                    serialPort.Write(intelHexWriteBuffer.writeBuffer, (int)(index + j), 1);
+                    currentProgress = j + index;
+                    serialPort.Write(intelHexWriteBuffer.writeBuffer, index + j, 1);
                 }
 
                 // completion determination
