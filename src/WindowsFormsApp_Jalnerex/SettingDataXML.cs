@@ -44,7 +44,7 @@ namespace WindowsFormsApp_Jalnerex
                             , new XElement(xmlTag[1], themeColor)
                             , new XElement(xmlTag[2], COMport)
                             , new XElement(xmlTag[3], fontName)
-                            , new XElement(xmlTag[4], 9)
+                            , new XElement(xmlTag[4], fontSize)
                             , new XElement(xmlTag[5], fwFilePath)
                             , new XElement(xmlTag[6], resetTrigger)
                             , new XElement(xmlTag[7], waitLine)
@@ -87,12 +87,12 @@ namespace WindowsFormsApp_Jalnerex
             if (PicupXMLdata(xmlTag[2]).IndexOf(COMportSetting) == -1)
                 return false;
 
-            float tmp;
+            float fontSizeValue;
 
             // check fontSIze
-            if (!float.TryParse(PicupXMLdata(xmlTag[4]), out tmp))
+            if (!float.TryParse(PicupXMLdata(xmlTag[4]), out fontSizeValue))
                 return false;
-            if (tmp < 1 || 100 < tmp)
+            if (fontSizeValue < 1 || 100 < fontSizeValue)
                 return false;
 
             // check setting data HEX file path
@@ -103,12 +103,12 @@ namespace WindowsFormsApp_Jalnerex
             if (IsItemExisting_aux(TransLoderSetting,PicupXMLdata(xmlTag[6])) == false)
                 return false;
 
-            int tmp2;
+            int waitLineValue;
 
             // wait Line 
-            if (!int.TryParse(PicupXMLdata(xmlTag[7]), out tmp2))
+            if (!int.TryParse(PicupXMLdata(xmlTag[7]), out waitLineValue))
                 return false;
-            if (tmp2 < 0 || 0x7FFFFFFF <= tmp2)
+            if (waitLineValue < 0 || int.MaxValue <= waitLineValue)
                 return false;
 
             return true;
