@@ -41,7 +41,7 @@ namespace WindowsFormsApp_Jalnerex
         }
         TerminalState terminalState;
 
-        int num;
+        int sendLength;
 
         bool ignoreNextSPcode;
 
@@ -65,7 +65,7 @@ namespace WindowsFormsApp_Jalnerex
             mainTextWindow.Select(mainTextWindow.MaxLength, 0);
         }
 
-        byte[] d = new byte[3];
+        byte[] sendData = new byte[3];
         public terminal()
         {
             InitializeComponent();
@@ -217,35 +217,35 @@ namespace WindowsFormsApp_Jalnerex
 
         private void SendCode(Keys keyCode)
         {
-            d[0] = (byte)keyCode;
-            num = 1;
+            sendData[0] = (byte)keyCode;
+            sendLength = 1;
         }
 
         private void SendCode(int keyCode)
         {
-            d[0] = (byte)keyCode;
-            num = 1;
+            sendData[0] = (byte)keyCode;
+            sendLength = 1;
         }
 
         private void SendCode(int keyCode0, int keyCode1, int keyCode2)
         {
-            d[0] = (byte)keyCode0;
-            d[1] = (byte)keyCode1;
-            d[2] = (byte)keyCode2;
-            num = 3;
+            sendData[0] = (byte)keyCode0;
+            sendData[1] = (byte)keyCode1;
+            sendData[2] = (byte)keyCode2;
+            sendLength = 3;
         }
 
         private void SendCode(Keys keyCode, bool shift)
         {
-            if ((48 <= (int)keyCode) && ((int)keyCode <= 57))
+            if ((Keys.D0 <= keyCode) && (keyCode <= Keys.D9))
             {
                 SendCode(keyCode);
             }
-            else if ((96 <= (int)keyCode) && ((int)keyCode <= 105))
+            else if ((Keys.NumPad0 <= keyCode) && (keyCode <= Keys.NumPad9))
             {
                 SendCode(keyCode - 48);
             }
-            else if ((65 <= (int)keyCode) && ((int)keyCode <= 90))
+            else if ((Keys.A <= keyCode) && (keyCode <= Keys.Z))
             {
                 if (shift)
                 {
@@ -284,7 +284,7 @@ namespace WindowsFormsApp_Jalnerex
             }
             if (IsSerialPortOpen())
             {
-                serialPort.Write(d, 0, num);
+                serialPort.Write(sendData, 0, sendLength);
             }
 
         }
