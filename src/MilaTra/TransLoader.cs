@@ -414,12 +414,7 @@ namespace MilaTra {
                 OpenSerialPort(38400);
 
                 // wait start signal
-                if (!SendProtocol(0x55, "waitCommand")) {
-                    isError = true;
-                    throw new TimeoutException("[TimeoutException] timeout has orrured.");
-                }
-
-                if (!SendProtocol(0xa7, "update") || !SendWriteBuffer() || !SendProtocol(0xee, "endUpdate")) {
+                if (!SendProtocol(0x55, "waitCommand") || !SendProtocol(0xa7, "update") || !SendWriteBuffer() || !SendProtocol(0xee, "endUpdate")) {
                     isError = true;
                     throw new TimeoutException("[TimeoutException] timeout has orrured.");
                 }
